@@ -1,0 +1,105 @@
+using UnityEngine;
+using System.Collections;
+
+[System.Serializable]
+public class ColisionDardo : MonoBehaviour
+{
+    public bool activa;
+    public bool hit;
+    GameObject camara;
+    
+    public virtual void Start()
+    {
+        activa = false;
+        hit = false;
+        camara = GameObject.Find("MainCameraMediador");
+        StartCoroutine(Retardo());
+    }
+
+    
+    public virtual void Autodestruye() => Destroy(gameObject);
+    
+    public virtual void OnTriggerEnter(Collider colObj)
+    {
+        
+        if (colObj.gameObject.tag == "Bone" && (!activa))
+        {
+            activa = true;
+            transform.gameObject.tag = "Cell";
+            transform.parent = colObj.gameObject.transform;
+        }
+        else
+        {
+            if (colObj.gameObject.tag == "Bala")
+            {
+                hit = true;
+                camara.SendMessage("PlayHitSound");
+                transform.parent = null;
+                SphereCollider sphereCollider = null;
+                sphereCollider = transform.GetComponent<SphereCollider>();
+                sphereCollider.enabled = false;
+                Rigidbody rigidbody = null;
+                rigidbody = transform.GetComponent<Rigidbody>();
+                rigidbody.isKinematic = false;
+                rigidbody.GetComponent<Rigidbody>().AddForce(new Vector3(0,900,1800));
+                Destroy(gameObject,1);
+                Destroy(colObj.gameObject);//destruye la bala
+            }
+            else
+            {
+                if (colObj.gameObject.tag == "Plasma")
+                {
+                    hit = true;
+                    camara.SendMessage("PlayHitSound");
+                    transform.parent = null;
+                    SphereCollider sphereCollider = null;
+                    sphereCollider = transform.GetComponent<SphereCollider>();
+                    sphereCollider.enabled = false;
+                    Rigidbody rigidbody = null;
+                    rigidbody = transform.GetComponent<Rigidbody>();
+                    rigidbody.isKinematic = false;
+                    rigidbody.GetComponent<Rigidbody>().AddForce(new Vector3(0,900,1800));
+                    Destroy(gameObject,1);
+                }
+            }
+        }
+        
+    }
+
+    
+    public virtual IEnumerator Retardo()
+    {
+        yield return new WaitForSeconds(1);
+        if ((!activa))
+        {
+            Destroy(gameObject);
+        }
+        else
+        {
+            transform.gameObject.tag = "Cell";
+        }
+        
+        
+        
+    }
+
+    
+    public virtual void Desprende()
+    {
+        transform.parent = null;
+        SphereCollider sphereCollider = null;
+        sphereCollider = transform.GetComponent<SphereCollider>();
+        sphereCollider.enabled = false;
+        Rigidbody rigidbody = null;
+        rigidbody = transform.GetComponent<Rigidbody>();
+        rigidbody.isKinematic = false;
+        int rx = Mathf.RoundToInt(Random.Range(1,900));
+        rigidbody.GetComponent<Rigidbody>().AddForce(new Vector3(rx,rx+1500,rx));
+        Destroy(gameObject,10);
+    }
+
+    
+    public virtual void Main()
+    {
+    }
+}
