@@ -1,5 +1,6 @@
 using System;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 
 [System.Serializable]
 public class GameBrain : MonoBehaviour
@@ -103,6 +104,9 @@ public class GameBrain : MonoBehaviour
             PlayerPrefs.SetInt("N15",1);//1=ganado
         }
     }
+
+    //el jugador perdió: PlayerBallGun manda este mensaje
+    public virtual void GameOver() => SceneManager.LoadScene("GameOver");
 
     public virtual void Main()
     {
