@@ -17,6 +17,8 @@ public class FirstPersonJalbeZo : MonoBehaviour
     
     public bool aterrizado;
     
+    bool saltoPedido;
+    
     public virtual void Awake()
     {
         GetComponent<Rigidbody> ().freezeRotation = true;
@@ -37,6 +39,13 @@ public class FirstPersonJalbeZo : MonoBehaviour
         transform.parent = null;
     }
     
+    //La tecla solo vale un fotograma: se guarda para el siguiente paso de fisica
+    public virtual void Update()
+    {
+        if (Input.GetKeyDown("space"))
+            saltoPedido = true;
+    }
+    
     public virtual void FixedUpdate()
     {
     bool VariableControl = true;
@@ -44,7 +53,7 @@ public class FirstPersonJalbeZo : MonoBehaviour
         movimientoCaracter = cam.transform.TransformDirection(movimientoCaracter);
 
         //Aplicar las fuerzas y direccion del salto
-        if(Input.GetKeyDown("space")&&aterrizado==VariableControl)
+        if(saltoPedido&&aterrizado==VariableControl)
         {
             
             
@@ -55,6 +64,7 @@ public class FirstPersonJalbeZo : MonoBehaviour
             movimientoCaracter.y = potenciaSalto;
             GetComponent<Rigidbody>().AddForce(0, movimientoCaracter.y, 0, ForceMode.VelocityChange);
         }
+        saltoPedido = false;
         
         if (GetComponent<Rigidbody>().velocity.magnitude < maxVelocidad && aterrizado == VariableControl)
         {

@@ -12,8 +12,11 @@ namespace UnityEngine
         internal static readonly List<GameObject> objects = new List<GameObject>();
         internal static readonly List<(Object obj, float time)> destroys = new List<(Object, float)>();
         static readonly List<(MonoBehaviour owner, IEnumerator routine, float time)> routines = new List<(MonoBehaviour, IEnumerator, float)>();
+        const float FixedStep = 0.02f;
+        internal static float fixedRemainder;
 
-        // Runs one frame of the given length, as the engine does.
+        // Runs one frame of the given length, as the engine does: physics steps of a fixed length
+        // run as many times as the time since the last one holds, which may be none.
         public static void RunFrame(float deltaTime)
         {
             Time.deltaTime = deltaTime;
@@ -23,8 +26,9 @@ namespace UnityEngine
                 script.started = true;
                 script.Call("Start");
             }
-            foreach (var script in Scripts())
-                script.Call("FixedUpdate");
+            for (fixedRemainder += deltaTime; fixedRemainder >= FixedStep; fixedRemainder -= FixedStep)
+                foreach (var script in Scripts())
+                    script.Call("FixedUpdate");
             foreach (var script in Scripts())
                 script.Call("Update");
             foreach (var due in routines.Where(r => r.time <= Time.time).ToArray())
@@ -141,9 +145,10 @@ namespace UnityEngine.SceneManagement
     {
         static Scene active;
 
-        // The open scene's objects are unloaded; the new scene's are not in the project.
+        // The open scene's objects are unloaded and its physics steps start afresh; the new scene's are not in the project.
         public static void LoadScene(string sceneName)
         {
+            Host.fixedRemainder = 0;
             foreach (var gameObject in Host.objects.ToArray())
                 Object.Destroy(gameObject);
             active = new Scene { name = sceneName };

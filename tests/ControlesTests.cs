@@ -18,16 +18,19 @@ public class ControlesTests : Escena
         control.sonidoSalto = Clip("salto");
         control.sonidoGolpeSalto = Clip("golpe");
         Input.axes["Vertical"] = 1;
-        Frames(1);
+        Frames(1, 0.02f);
         Assert.Equal(0.2f, cuerpo.transform.position.x, 3);
         var suelo = new GameObject("Suelo");
         control.OnCollisionEnter(new Collision { gameObject = suelo });
         Assert.Same(suelo.transform, cuerpo.transform.parent);
-        Frames(1);
+        Frames(1, 0.02f);
         Assert.Equal(8, rigidbody.velocity.x, 3);
         Assert.Equal(0.2f, cuerpo.transform.position.x, 3);
+        // A key pressed on a frame with no physics step still jumps on the next step.
         Input.keysDown.Add("space");
-        Frames(1);
+        Frames(1, 0.015f);
+        Assert.Equal(0, rigidbody.velocity.y, 3);
+        Frames(1, 0.015f);
         Assert.Equal(5, rigidbody.velocity.y, 3);
         Assert.Null(cuerpo.transform.parent);
         Assert.Equal(new[] { "golpe", "salto" }, audio.played.Select(c => c.name));
