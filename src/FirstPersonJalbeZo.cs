@@ -48,12 +48,11 @@ public class FirstPersonJalbeZo : MonoBehaviour
     
     public virtual void FixedUpdate()
     {
-    bool VariableControl = true;
         Vector3 movimientoCaracter = new Vector3(Input.GetAxis("Horizontal"),0,Input.GetAxis("Vertical"));
         movimientoCaracter = cam.transform.TransformDirection(movimientoCaracter);
 
         //Aplicar las fuerzas y direccion del salto
-        if(saltoPedido&&aterrizado==VariableControl)
+        if(saltoPedido&&aterrizado)
         {
             
             
@@ -66,7 +65,7 @@ public class FirstPersonJalbeZo : MonoBehaviour
         }
         saltoPedido = false;
         
-        if (GetComponent<Rigidbody>().velocity.magnitude < maxVelocidad && aterrizado == VariableControl)
+        if (GetComponent<Rigidbody>().velocity.magnitude < maxVelocidad && aterrizado)
         {
             movimientoCaracter *= velocidad;
             //obtener la velocidad del personaje
