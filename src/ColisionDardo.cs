@@ -35,13 +35,11 @@ public class ColisionDardo : MonoBehaviour
                 hit = true;
                 camara.SendMessage("PlayHitSound");
                 transform.parent = null;
-                SphereCollider sphereCollider = null;
-                sphereCollider = transform.GetComponent<SphereCollider>();
+                SphereCollider sphereCollider = transform.GetComponent<SphereCollider>();
                 sphereCollider.enabled = false;
-                Rigidbody rigidbody = null;
-                rigidbody = transform.GetComponent<Rigidbody>();
+                Rigidbody rigidbody = transform.GetComponent<Rigidbody>();
                 rigidbody.isKinematic = false;
-                rigidbody.GetComponent<Rigidbody>().AddForce(new Vector3(0,900,1800));
+                rigidbody.AddForce(new Vector3(0,900,1800));
                 Destroy(gameObject,1);
                 Destroy(colObj.gameObject);//destruye la bala
             }
@@ -52,13 +50,11 @@ public class ColisionDardo : MonoBehaviour
                     hit = true;
                     camara.SendMessage("PlayHitSound");
                     transform.parent = null;
-                    SphereCollider sphereCollider = null;
-                    sphereCollider = transform.GetComponent<SphereCollider>();
+                    SphereCollider sphereCollider = transform.GetComponent<SphereCollider>();
                     sphereCollider.enabled = false;
-                    Rigidbody rigidbody = null;
-                    rigidbody = transform.GetComponent<Rigidbody>();
+                    Rigidbody rigidbody = transform.GetComponent<Rigidbody>();
                     rigidbody.isKinematic = false;
-                    rigidbody.GetComponent<Rigidbody>().AddForce(new Vector3(0,900,1800));
+                    rigidbody.AddForce(new Vector3(0,900,1800));
                     Destroy(gameObject,1);
                 }
             }
@@ -87,14 +83,12 @@ public class ColisionDardo : MonoBehaviour
     public virtual void Desprende()
     {
         transform.parent = null;
-        SphereCollider sphereCollider = null;
-        sphereCollider = transform.GetComponent<SphereCollider>();
+        SphereCollider sphereCollider = transform.GetComponent<SphereCollider>();
         sphereCollider.enabled = false;
-        Rigidbody rigidbody = null;
-        rigidbody = transform.GetComponent<Rigidbody>();
+        Rigidbody rigidbody = transform.GetComponent<Rigidbody>();
         rigidbody.isKinematic = false;
         int rx = Mathf.RoundToInt(Random.Range(1,900));
-        rigidbody.GetComponent<Rigidbody>().AddForce(new Vector3(rx,rx+1500,rx));
+        rigidbody.AddForce(new Vector3(rx,rx+1500,rx));
         Destroy(gameObject,10);
     }
 
