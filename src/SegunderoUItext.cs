@@ -9,10 +9,6 @@ public class SegunderoUItext : MonoBehaviour
 	public Text segundosText;
 	float contador;
     int numero;
-    float q;
-    char ch;
-    string t;
-    int numCont;
     AudioClip beatSound;
     public AudioClip sonidoUno;
     public AudioClip sonidoDos;
@@ -65,9 +61,7 @@ public class SegunderoUItext : MonoBehaviour
             if(numeroAux == 8)
             {
                 numero += 1;
-                ch = Convert.ToChar(numero);
-                t = ch.ToString();
-                segundosText.text =t;
+                segundosText.text = Convert.ToChar(numero).ToString();
                 if(numero == 90)
                 numero = 64;
                 numeroAux = 0;
