@@ -8,7 +8,7 @@ public class Player : MonoBehaviour
     
     private Vector3 movement = Vector3.zero;
     
-    public virtual void Start() => playerController = (CharacterController)GetComponent(typeof(CharacterController));
+    public virtual void Start() => playerController = GetComponent<CharacterController>();
     
     public virtual void Update()
     {

@@ -281,7 +281,7 @@ public class PlayerBallGun : MonoBehaviour
         
         GetComponent<AudioSource>().PlayOneShot(hitGroundSound);
         
-        PlayerPrefs.SetInt("Nivel", (int)nivel);
+        PlayerPrefs.SetInt("Nivel", nivel);
 
     }
     

@@ -85,8 +85,6 @@ namespace UnityEngine
         public Transform transform => gameObject.transform;
 
         public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
-
-        public Component GetComponent(System.Type type) => gameObject.components.FirstOrDefault(type.IsInstanceOfType);
     }
 
     public class MonoBehaviour : Component
