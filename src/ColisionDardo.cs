@@ -87,7 +87,7 @@ public class ColisionDardo : MonoBehaviour
         sphereCollider.enabled = false;
         Rigidbody rigidbody = transform.GetComponent<Rigidbody>();
         rigidbody.isKinematic = false;
-        int rx = Mathf.RoundToInt(Random.Range(1,900));
+        int rx = Random.Range(1,900);
         rigidbody.AddForce(new Vector3(rx,rx+1500,rx));
         Destroy(gameObject,10);
     }
